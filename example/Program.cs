@@ -13,14 +13,14 @@ namespace SydaRio.DtmManager.DtmUi.ViewModel.Example
         {
             string input = args.Length > 0 ? args[0] : "42";
 
-            var temperature = new TextControlViewModel { Label = "Temperature", Unit = "degC", Value = "20" };
+            var temperature = new TextControlViewModel { Label = "Temperature", Value = "20" };
             temperature.Validator = new ValidatorNumericRangeSigned(-40, 85);
             var reset = new ButtonControlViewModel { Label = "Reset", Tag = "reset", ActionId = 1 };
-            var parameters = new ApplicationViewViewModel { ApplicationViewId = "parameters", Label = "Parameters", HelpContextId = "help-parameters" };
+            var parameters = new ApplicationViewViewModel { ApplicationViewId = "parameters", HelpContextId = "help-parameters" };
             parameters.SetControls(new ControlViewModel[] { temperature, reset });
 
             var identification = new ApplicationViewViewModel { ApplicationViewId = "identification", HelpContextId = "help-identification" };
-            var details = new TabbedApplicationViewViewModel { ApplicationViewId = "details", Label = "Details", ActiveViewId = "identification" };
+            var details = new TabbedApplicationViewViewModel { ApplicationViewId = "details", ActiveViewId = "identification" };
             details.SetApplicationViews(new ApplicationViewBaseViewModel[] { identification });
 
             var applicationArea = new ApplicationAreaViewModel();
@@ -38,7 +38,7 @@ namespace SydaRio.DtmManager.DtmUi.ViewModel.Example
                 ApplicationArea = applicationArea,
                 Navigation = navigation,
                 StatusArea = new StatusAreaViewModel(),
-                ActionArea = new ActionAreaViewModel { ShowHelpButton = true },
+                ActionArea = new ActionAreaViewModel(),
                 AutoNavigate = true,
                 AutoSetNavigationElementStates = true,
                 AutoSetStatusAreaState = true,
