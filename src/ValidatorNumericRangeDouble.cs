@@ -68,7 +68,7 @@ namespace SydaRio.DtmManager.DtmUi.ViewModel
             {
                 // Parsing uses the invariant culture, so "1.5" is accepted and "1,5" is not,
                 // whatever the user's locale.
-                double value = Convert.ToDouble(parameterValue, CultureInfo.InvariantCulture);
+                double value = parameterValue == null ? 0 : Double.Parse(parameterValue, NumberStyles.Float, CultureInfo.InvariantCulture);
                 // Both bounds are inclusive; NaN fails both comparisons and so is reported out of
                 // range.
                 if (value >= Min && value <= Max)

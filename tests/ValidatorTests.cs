@@ -38,6 +38,7 @@ namespace SydaRio.DtmManager.DtmUi.ViewModel.Tests
         [InlineData("-1.5", true, "")]
         [InlineData("1.75", false, "Parameter value is out of range [-1.5,1.5].")]
         [InlineData("one", false, "Not a valid double number.")]
+        [InlineData("1,5", false, "Not a valid double number.")]
         // Beyond the double range the current runtime parses to infinity, which lies out of range.
         [InlineData("1e400", false, "Parameter value is out of range [-1.5,1.5].")]
         public void DoubleRange(string value, bool valid, string errorMessage)
