@@ -128,6 +128,7 @@ namespace SydaRio.DtmManager.DtmUi.ViewModel
                     bitEnumerator.SetBitEnumeratedControlViewModel(this);
                     bitEnumerator.PropertyChanged += this.HandleBitEnumeratorPropertyChanged;
                 }
+                this.UpdateBitEnumerators();
             }
         }
 

@@ -98,6 +98,16 @@ namespace SydaRio.DtmManager.DtmUi.ViewModel.Tests
             Assert.Equal("Parameter value is out of range [0,2].", control.StateMessage);
 
             Assert.Throws<ArgumentException>(() => control.SetBitEnumerators(new[] { new BitEnumeratorViewModel() }));
+
+            var late = new BitEnumeratedControlViewModel();
+            late.ApplyValueFromString("5");
+            var lateOne = new BitEnumeratorViewModel { Value = 1 };
+            var lateTwo = new BitEnumeratorViewModel { Value = 2 };
+            var lateFour = new BitEnumeratorViewModel { Value = 4 };
+            late.SetBitEnumerators(new[] { lateOne, lateTwo, lateFour });
+            Assert.Equal(new[] { true, false, true }, new[] { lateOne.BitSet, lateTwo.BitSet, lateFour.BitSet });
+            lateTwo.BitSet = true;
+            Assert.Equal(7, late.Value);
         }
 
         [Fact]
