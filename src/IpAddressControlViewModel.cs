@@ -40,8 +40,8 @@ namespace SydaRio.DtmManager.DtmUi.ViewModel
         /// <returns>IP address as a <see cref="string"/></returns>
         public override string ConvertValueToString()
         {
-            // Value must be set here, because ToString is called on it directly.
-            return this.Value.ToString();
+            // Null while no address has been set.
+            return this.Value?.ToString();
         }
 
         /// <summary>

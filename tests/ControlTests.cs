@@ -132,6 +132,7 @@ namespace SydaRio.DtmManager.DtmUi.ViewModel.Tests
         public void IpAddressControlKeepsTheLastGoodAddressWhenTextIsInvalid()
         {
             var address = new IpAddressControlViewModel();
+            Assert.Null(address.ConvertValueToString());
             address.ApplyValueFromString("192.0.2.10");
             Assert.True(address.Valid);
             Assert.Equal(IPAddress.Parse("192.0.2.10"), address.Value);
