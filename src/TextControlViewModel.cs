@@ -101,7 +101,7 @@ namespace SydaRio.DtmManager.DtmUi.ViewModel
         /// <returns>The converted value as string or null in case of invalid content.</returns>
         public override String ConvertValueToString()
         {
-            return this.Value;
+            return this.Valid ? this.Value : null;
         }
 
         /// <summary>

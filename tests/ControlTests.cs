@@ -24,12 +24,13 @@ namespace SydaRio.DtmManager.DtmUi.ViewModel.Tests
             text.ApplyValueFromString("7");
             Assert.True(text.Valid);
             Assert.Equal(string.Empty, text.ValidatorError);
-            Assert.Equal("7", text.Value);
+            Assert.Equal("7", text.ConvertValueToString());
 
             text.ApplyValueFromString("70");
             Assert.False(text.Valid);
             Assert.Equal("Parameter value is out of range [0,10].", text.ValidatorError);
             Assert.Equal("70", text.Value);
+            Assert.Null(text.ConvertValueToString());
 
             text.ApplyValueFromString(null);
             Assert.Equal("A null value is invalid.", text.ValidatorError);
