@@ -105,8 +105,11 @@ namespace SydaRio.DtmManager.DtmUi.ViewModel
             {
                 foreach (ApplicationViewBaseViewModel applicationView in _applicationViews)
                 {
-                    ControlViewModel[] controls = applicationView.FindControlsByTag(tag);
-                    retVal.AddRange(controls);
+                    if (applicationView != null)
+                    {
+                        ControlViewModel[] controls = applicationView.FindControlsByTag(tag);
+                        retVal.AddRange(controls);
+                    }
                 }
             }
 
