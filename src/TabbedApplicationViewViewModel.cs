@@ -198,7 +198,7 @@ namespace SydaRio.DtmManager.DtmUi.ViewModel
             {
                 foreach (ApplicationViewBaseViewModel applicationView in _applicationViews)
                 {
-                    if (applicationView != null && (int)applicationView.State > (int)retVal)
+                    if (applicationView != null && applicationView.State > retVal)
                     {
                         retVal = applicationView.State;
                     }
