@@ -53,11 +53,11 @@ namespace SydaRio.DtmManager.DtmUi.ViewModel
             {
                 // Unlike SetPropertyInternal, this setter raises the public event before the
                 // virtual hook, both when changing and when changed.
-                this.InvokePropertyChanging("Parent");
-                this.OnPropertyChanging("Parent");
+                this.InvokePropertyChanging(PropertyNames.Parent);
+                this.OnPropertyChanging(PropertyNames.Parent);
                 this._parent = value;
-                this.InvokePropertyChanged("Parent");
-                this.OnPropertyChanged("Parent");
+                this.InvokePropertyChanged(PropertyNames.Parent);
+                this.OnPropertyChanged(PropertyNames.Parent);
             }
         }
 
