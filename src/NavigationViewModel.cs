@@ -191,7 +191,7 @@ namespace SydaRio.DtmManager.DtmUi.ViewModel
         private void HandleElementActivated(Object sender, NavigationElementActivatedEventArgs e)
         {
             //Note: Handle only events from navigation element in case the application controller is using this event.
-            InvokeNavigationelementActivated(e.NavigationElement);
+            InvokeNavigationElementActivated(e.NavigationElement);
         }
 
         /// <summary>
@@ -247,7 +247,7 @@ namespace SydaRio.DtmManager.DtmUi.ViewModel
         /// Invokes the navigation element activated event.
         /// </summary>
         /// <param name="dtmUiNavigationElement">The element to activate.</param>
-        private void InvokeNavigationelementActivated(NavigationElementViewModel dtmUiNavigationElement)
+        private void InvokeNavigationElementActivated(NavigationElementViewModel dtmUiNavigationElement)
         {
             // Copying the delegate first keeps a handler removed on another thread from leaving a
             // null to call.
